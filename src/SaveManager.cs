@@ -465,13 +465,14 @@ public class SaveManager : MonoBehaviour, IManager
             {
                 m_NewDay = 0;
                 ObscuredPrefs.SetInt(m_ID_IsNewDay, m_NewDay);
+                ObscuredPrefs.SetString(m_ID_LastPlayDay, System.DateTime.Now.ToShortDateString());
             }
 
         }
         else
         {
-            // The last play day is written only on the very first run; it is never refreshed when
-            // a new day is found, so after day one every later launch also resets m_NewDay.
+            // The last play day is written on the first run and again whenever a new day is
+            // found, so m_NewDay is reset once per calendar day.
             date = System.DateTime.Now.ToShortDateString();
             ObscuredPrefs.SetString(m_ID_LastPlayDay, date);
         }

@@ -1647,6 +1647,7 @@ public class UIManager : MonoBehaviour, IManager
     }
     public void UpdateScore(int currentScores)
     {
+        m_InGamePanel.Score = currentScores;
     }
     /// <summary>
     /// Controll the Music.
@@ -1699,13 +1700,13 @@ public class UIManager : MonoBehaviour, IManager
     /// </summary>
     public void OnClickGift()
     {
-        // Marks today's gift as taken and hides the button. It grants 25 coins while the popup is
-        // told 20.
+        // Marks today's gift as taken and hides the button, grants 25 coins and shows them in the
+        // popup.
         GameManager.SaveManager.ChangePlayTime();
         m_OpenPanel.m_giftBtn.gameObject.SetActive(false);
         GameManager.SaveManager.ChangeGold(25);
         GameManager.UIManager.InGamePanel.Coin = GameManager.SaveManager.gold;
-        GameManager.UIManager.GetItemsPanel.ShowItem(20, false);
+        GameManager.UIManager.GetItemsPanel.ShowItem(25, false);
         // Clears any close handler left from a video reward so closing this popup does not close
         // the coin dialog.
         GameManager.UIManager.GetItemsPanel.GetItems_OnClose = () =>

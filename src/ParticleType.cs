@@ -1,0 +1,7 @@
+/// <summary>
+/// 粒子特效的种类
+/// </summary>
+public enum ParticleType
+{
+    Acid
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 外环皮肤的格子
+/// </summary>
+public class RingSkinInfo : SkinInfo
+{
+}
