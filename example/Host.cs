@@ -78,14 +78,25 @@ public class Host
     }
 
     /// <summary>
-    /// Calls a public member of the scene's component of that type, or of a static class, with
-    /// the arguments converted from text, and runs a frame.
+    /// Calls a public method of the scene's component of that type, or of a static class, with
+    /// the arguments converted from text, and runs a frame; a public field is read, or set to the
+    /// one argument.
     /// </summary>
     public object Call(string member, string[] args)
     {
         int dot = member.IndexOf('.');
-        Type type = typeof(GameManager).Assembly.GetType(member.Substring(0, dot)) ?? typeof(MobileManager).Assembly.GetType(member.Substring(0, dot));
+        string name = member.Substring(0, dot);
+        Type type = typeof(GameManager).Assembly.GetType(name) ?? typeof(MobileManager).Assembly.GetType(name) ?? typeof(MobileManager).Assembly.GetType("UnityEngine." + name);
         object target = type.IsAbstract ? null : UnityEngine.Object.FindObjectOfType(type);
+        FieldInfo field = type.GetField(member.Substring(dot + 1));
+        if (field != null)
+        {
+            if (args.Length > 0)
+            {
+                field.SetValue(target, Convert.ChangeType(args[0], field.FieldType, CultureInfo.InvariantCulture));
+            }
+            return field.GetValue(target);
+        }
         foreach (MethodInfo method in type.GetMethods())
         {
             ParameterInfo[] parameters = method.GetParameters();

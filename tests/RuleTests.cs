@@ -1,0 +1,160 @@
+using Xunit;
+
+/// <summary>
+/// The rules that the jobs rest on: save data, unlock progress, daily counters and the branches of
+/// the run's screens.
+/// </summary>
+public class RuleTests : GameTest
+{
+    [Fact]
+    public void UnlockProgress_IsCappedAtTargetAndUnlocksThere()
+    {
+        UnlockDataManager unlock = Save.unlockDataManager;
+        unlock.CheckUseSkinCount();
+        Assert.False(unlock.isLock(UnlockType.use_skin, 0));
+        Assert.Equal(50, unlock.AchievementPercent(UnlockType.use_skin, 0));
+        unlock.CheckUseSkinCount();
+        unlock.CheckUseSkinCount();
+        Assert.True(unlock.isLock(UnlockType.use_skin, 0));
+        Assert.Equal("2/2", unlock.GetSaveList(UnlockType.use_skin, 0) + "/" + unlock.GetDataList(UnlockType.use_skin, 0));
+        Assert.Equal(100, unlock.AchievementPercent(UnlockType.use_skin, 0));
+        Assert.Equal(3, unlock.GetSaveList(UnlockType.use_skin, 1));
+        Assert.False(unlock.isLock(UnlockType.use_skin, 1));
+    }
+
+    [Fact]
+    public void LoginDays_CountEachDayAndKeepTheBestStreak()
+    {
+        RelaunchNextDay();
+        Assert.Equal(2, Save.unlockDataManager.GetSaveList(UnlockType.total_login, 2));
+        Assert.Equal(2, Save.unlockDataManager.GetSaveList(UnlockType.uninterrupted_login, 2));
+        RelaunchNextDay(3);
+        Assert.Equal(3, Save.unlockDataManager.GetSaveList(UnlockType.total_login, 2));
+        Assert.Equal(2, Save.unlockDataManager.GetSaveList(UnlockType.uninterrupted_login, 2));
+        Relaunch();
+        Assert.Equal(3, Save.unlockDataManager.GetSaveList(UnlockType.total_login, 2));
+    }
+
+    [Fact]
+    public void ShopData_KeepsBoughtUnlockedSeenAndLevelsApart()
+    {
+        ShopDataManager shop = Save.shopDataManager;
+        shop.SetUnlock(3);
+        shop.SetChecked(4);
+        shop.FinishLevel(2);
+        Assert.False(shop.CheckIsBought(3) || shop.CheckIsChecked(3));
+        Assert.False(shop.CheckIsBought(4) || shop.CheckIsUnlock(4));
+        Assert.False(shop.CheckIsUnlock(1));
+        Assert.False(shop.CheckLevelIsFinish(1));
+        Relaunch();
+        shop = Save.shopDataManager;
+        Assert.True(shop.CheckIsUnlock(3) && shop.CheckIsChecked(4) && shop.CheckLevelIsFinish(2));
+        Assert.True(shop.CheckIsBought(1) && shop.CheckIsChecked(1));
+        Assert.Equal(0, shop.CheckLevelIsPlayed(2));
+    }
+
+    [Fact]
+    public void Gold_NeverGoesBelowZero()
+    {
+        Save.ChangeGold(30);
+        Save.ChangeGold(-50);
+        Assert.Equal(0, Save.gold);
+    }
+
+    [Fact]
+    public void Scores_TopOnlyRisesAndLastIsNeverNegative()
+    {
+        Save.ChangeScoreTop(20);
+        Save.ChangeScoreTop(10);
+        Save.ChangeScoreTop(0);
+        Assert.Equal(20, Save.scoreTop);
+        Save.ChangeScoreLast(-5);
+        Assert.Equal(0, Save.scoreLast);
+    }
+
+    [Fact]
+    public void Particle_SameIdKeepsTypeAndEmptyColourClearsBoth()
+    {
+        Save.ChangePlayerParticle("45", "Acid", "Red");
+        Assert.Equal("Green", Save.particleColor);
+        Save.ChangeParticle("Acid", string.Empty);
+        Assert.Equal(string.Empty, Save.particleType + Save.particleColor);
+    }
+
+    [Fact]
+    public void DailyCounter_ResetsOnceOnANewDay()
+    {
+        Save.ChangeNewDayPlayTime();
+        Relaunch();
+        Assert.Equal(1, Save.NewDay);
+        RelaunchNextDay();
+        Assert.Equal(0, Save.NewDay);
+        Save.ChangeNewDayPlayTime();
+        Relaunch();
+        Assert.Equal(1, Save.NewDay);
+    }
+
+    [Fact]
+    public void Pause_ResumeAfterGoingHomeOnceStaysInTheRun()
+    {
+        Tap("Panel_Open/m_StartBtn");
+        Tap("Panel_InGame/m_PauseBtn");
+        Tap("Panel_Pause/m_MainBtn");
+        Tap("Panel_Open/m_StartBtn");
+        Tap("Panel_InGame/m_PauseBtn");
+        Tap("Panel_Pause/m_ContinueBtn");
+        Assert.StartsWith("Panel_InGame", Screen());
+        Assert.Equal(GameState.InGame, GameManager.gameState);
+    }
+
+    [Fact]
+    public void Revive_AfterThreeSecondChancesWithoutVideoFailsAtOnce()
+    {
+        Save.ChangeSecondChance();
+        Save.ChangeSecondChance();
+        Tap("Panel_Open/m_StartBtn");
+        Host.Call("UIManager.ShowRevivePanel", new[] { "1", "9" });
+        Tap("Panel_Revive/m_ReviveBtn");
+        Wait(0.2f);
+        MobileManager.VideoReady = false;
+        Host.Call("UIManager.ShowRevivePanel", new[] { "2", "9" });
+        string screen = Screen();
+        Assert.StartsWith("Panel_Fail", screen);
+        Assert.DoesNotContain("Panel_Revive", screen);
+    }
+
+    [Fact]
+    public void Revive_AbortedVideoKeepsThePanelAndCountsNothing()
+    {
+        Tap("Panel_Open/m_StartBtn");
+        Host.Call("UIManager.ShowRevivePanel", new[] { "1", "9" });
+        MobileManager.VideoFinishes = false;
+        Tap("Panel_Revive/m_ReviveBtn");
+        Assert.StartsWith("Panel_Revive", Wait(0.2f));
+        Assert.Equal(0, Save.SecondChanceCount);
+    }
+
+    [Fact]
+    public void FailScreen_HidesDoubleCoinsWithoutCoinsAndShowsItAgainNextTime()
+    {
+        Tap("Panel_Open/m_StartBtn");
+        Host.Call("UIManager.ChangeToFailPanel", new[] { "3", "9" });
+        Assert.DoesNotContain("m_doubleCoinBtn", Screen());
+        Tap("Panel_Fail/m_ReplayBtn");
+        Host.Call("StageManager.set_GameCoin", new[] { "2" });
+        Host.Call("UIManager.ChangeToFailPanel", new[] { "3", "9" });
+        Assert.Contains("[Panel_Fail/m_doubleCoinBtn]", Screen());
+    }
+
+    [Fact]
+    public void Replay_ShowsInterstitialsOnlyAfterTheThirdPlay()
+    {
+        Tap("Panel_Open/m_StartBtn");
+        for (int play = 1; play <= 4; play++)
+        {
+            Host.Call("UIManager.ShowRevivePanel", new[] { "1", "9" });
+            Tap("Panel_Revive/m_SkipBtn");
+            Assert.Equal(play > 3, Screen().Contains("interstitial"));
+        }
+    }
+}
