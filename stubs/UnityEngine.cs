@@ -114,8 +114,6 @@ namespace UnityEngine
 
         public Transform transform { get { return (Transform)m_Components[0]; } }
 
-        public GameObject gameObject { get { return this; } }
-
         public bool activeSelf { get { return m_ActiveSelf; } }
 
         public bool activeInHierarchy
@@ -355,18 +353,12 @@ namespace UnityEngine
             EngineLoop.s_Invokes.RemoveAll(invoke => invoke.owner == this);
         }
 
+        /// <summary>
+        /// Runs the coroutine method of that name up to its first yield, then on later frames.
+        /// </summary>
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine((IEnumerator)EngineLoop.Find(GetType(), methodName).Invoke(this, null), methodName);
-        }
-
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            return StartCoroutine(routine, null);
-        }
-
-        private Coroutine StartCoroutine(IEnumerator routine, string methodName)
-        {
+            IEnumerator routine = (IEnumerator)EngineLoop.Find(GetType(), methodName).Invoke(this, null);
             Coroutine coroutine = new Coroutine { m_Owner = this, m_Name = methodName, m_Routine = routine, m_WaitUntil = Time.s_Time };
             EngineLoop.s_Coroutines.Add(coroutine);
             EngineLoop.Step(coroutine);
@@ -612,8 +604,6 @@ namespace UnityEngine
 
         public static float realtimeSinceStartup { get { return (float)s_Real; } }
 
-        public static float time { get { return (float)s_Time; } }
-
         public static float deltaTime { get; internal set; }
 
         public static float unscaledDeltaTime { get; internal set; }
@@ -779,8 +769,7 @@ namespace UnityEngine
 
     public enum ForceMode2D
     {
-        Force,
-        Impulse
+        Force
     }
 
     /// <summary>
@@ -821,7 +810,6 @@ namespace UnityEngine
     /// </summary>
     public class AudioSource : Behaviour
     {
-        public bool loop;
         public bool mute;
 
         public bool isPlaying { get; private set; }
@@ -829,11 +817,6 @@ namespace UnityEngine
         public void Play()
         {
             isPlaying = true;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
         }
     }
 }
