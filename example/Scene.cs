@@ -65,6 +65,8 @@ public static class Scene
             panels[i] = new PanelDetail { panel = panel, type = order[i], delayTime = i < 4 ? 0f : 1f };
         }
         Set(ui, "m_Panels", panels);
+        Panel_Open open = (Panel_Open)panels[0].panel;
+        open.m_Time.transform.SetParent(open.m_giftBtn.transform);
         BuildChallenge((Panel_Challenge)panels[4].panel);
         BuildShop((Panel_Skin)panels[2].panel);
 

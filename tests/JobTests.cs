@@ -31,10 +31,10 @@ public class JobTests : GameTest
     [Fact]
     public void DailyGift_CountsDownThenGives25GoldOncePerDay()
     {
-        Assert.Contains("Panel_Open/m_Time: 1:58", Screen());
+        Assert.Contains("Panel_Open/m_giftBtn/m_Time: 1:58", Screen());
         Assert.Contains("[Panel_Open/m_giftBtn] disabled", Screen());
         Assert.False(Host.Tap("Panel_Open/m_giftBtn"));
-        Assert.Contains("Panel_Open/m_Time: 可领取", Wait(119f));
+        Assert.Contains("Panel_Open/m_giftBtn/m_Time: 可领取", Wait(119f));
         Tap("Panel_Open/m_giftBtn");
         string screen = Screen();
         Assert.Contains("Panel_GetItems/m_Item: 金币 +25", screen);
