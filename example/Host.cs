@@ -41,6 +41,21 @@ public class Host
             return Report();
         }
         string note = string.Empty;
+        try
+        {
+            note = Command(words);
+        }
+        catch (Exception e)
+        {
+            // Unity logs an exception thrown by the game and goes on.
+            note = "exception: " + e.GetBaseException().Message + "\n";
+        }
+        return note + Report();
+    }
+
+    private string Command(string[] words)
+    {
+        string note = string.Empty;
         switch (words[0])
         {
             case "tap":
@@ -57,7 +72,7 @@ public class Host
                 note = "commands: tap PATH, wait S, call Type.Member args\n";
                 break;
         }
-        return note + Report();
+        return note;
     }
 
     /// <summary>

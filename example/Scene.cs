@@ -56,13 +56,14 @@ public static class Scene
         Set(ui, "m_Panel", canvas);
         Set(ui, "m_UICanvasScaler", canvas.gameObject.AddComponent<CanvasScaler>());
         Set(ui, "m_PanelBackground", Make(typeof(Panel_BG), "Panel_BG", prefabs));
-        PanelType[] order = { PanelType.Open, PanelType.InGame, PanelType.Skin, PanelType.GetItems, PanelType.Challenge, PanelType.Level, PanelType.Pause, PanelType.Revive, PanelType.Fail, PanelType.ShowItems, PanelType.LookVideo, PanelType.Combo };
+        PanelType[] order = { PanelType.Open, PanelType.InGame, PanelType.Skin, PanelType.GetItems, PanelType.Challenge, PanelType.Level, PanelType.Pause, PanelType.ShowItems, PanelType.LookVideo, PanelType.Revive, PanelType.Fail, PanelType.Combo };
         PanelDetail[] panels = new PanelDetail[order.Length];
         for (int i = 0; i < order.Length; i++)
         {
             PanelView panel = (PanelView)Make(typeof(PanelView).Assembly.GetType("Panel_" + order[i]), "Panel_" + order[i], prefabs);
-            // The main screen and what it reads at once load first, the others a second later.
-            panels[i] = new PanelDetail { panel = panel, type = order[i], delayTime = i < 4 ? 0f : 1f };
+            // What the main screen and the shop can reach loads first; the run's end screens a
+            // second later.
+            panels[i] = new PanelDetail { panel = panel, type = order[i], delayTime = i < 9 ? 0f : 1f };
         }
         Set(ui, "m_Panels", panels);
         Panel_Open open = (Panel_Open)panels[0].panel;

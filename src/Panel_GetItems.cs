@@ -11,7 +11,7 @@ public class Panel_GetItems : PanelView
     public Action GetItems_equip;
 
     /// <summary>
-    /// 返回后调用，设置了才调用
+    /// 返回后调用一次，设置了才调用
     /// </summary>
     public Action GetItems_OnClose;
 
@@ -30,19 +30,22 @@ public class Panel_GetItems : PanelView
         m_BackBtn.onClick.AddListener(() =>
         {
             GetItems_Back();
-            if (GetItems_OnClose != null)
+            Action onClose = GetItems_OnClose;
+            GetItems_OnClose = null;
+            if (onClose != null)
             {
-                GetItems_OnClose();
+                onClose();
             }
         });
         m_EquipBtn.onClick.AddListener(() => GetItems_equip());
     }
 
     /// <summary>
-    /// 显示皮肤 id，或 isSkin 为 false 时显示 id 个金币
+    /// 在最前面显示皮肤 id，或 isSkin 为 false 时显示 id 个金币
     /// </summary>
     public void ShowItem(int id, bool isSkin)
     {
+        transform.SetAsLastSibling();
         m_Item.text = isSkin ? "皮肤 " + id : "金币 +" + id;
         m_Context.gameObject.SetActive(isSkin);
         m_EquipBtn.gameObject.SetActive(isSkin);

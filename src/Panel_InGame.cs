@@ -58,6 +58,11 @@ public class Panel_InGame : PanelView
 
     private void Update()
     {
+        // Pausing again stops the countdown; continuing shows it anew.
+        if (GameManager.gameState == GameState.Pause)
+        {
+            TimeDown.gameObject.SetActive(false);
+        }
         if (!TimeDown.gameObject.activeSelf)
         {
             m_TimeLeft = m_TimeDownLength;

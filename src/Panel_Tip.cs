@@ -25,6 +25,7 @@ public class Panel_Tip : MonoBehaviour
     {
         s_Instance.m_Text.text = text;
         s_Instance.m_Text.gameObject.SetActive(true);
+        s_Instance.transform.SetAsLastSibling();
         s_Instance.CancelInvoke();
         s_Instance.Invoke("HideTip", s_Instance.m_ShowTime);
     }

@@ -125,7 +125,7 @@ public class JobTests : GameTest
 
         Host.Call("UIManager.ShowRevivePanel", new[] { "14", "30" });
         Tap("Panel_Revive/m_SkipBtn");
-        Assert.StartsWith("Panel_InGame", Screen());
+        Assert.StartsWith("Panel_Tip\n  Panel_Tip/m_Text: 视频没有准备好\nPanel_InGame", Screen());
         Host.Call("UIManager.ShowRevivePanel", new[] { "15", "30" });
         Assert.Contains("Panel_Fail/m_Score: 15", Wait(5.5f));
     }

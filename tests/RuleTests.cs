@@ -108,6 +108,42 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void Pause_DuringTheResumeCountdownStaysPaused()
+    {
+        Tap("Panel_Open/m_StartBtn");
+        Tap("Panel_InGame/m_PauseBtn");
+        Tap("Panel_Pause/m_ContinueBtn");
+        Wait(1f);
+        Tap("Panel_InGame/m_PauseBtn");
+        Assert.StartsWith("Panel_Pause", Wait(3f));
+        Assert.Equal(0f, UnityEngine.Time.timeScale);
+        Tap("Panel_Pause/m_ContinueBtn");
+        Assert.Contains("Panel_InGame/TimeDown: 3", Screen());
+    }
+
+    [Fact]
+    public void Popup_AfterCoinsForVideoDoesNotCloseTheCoinDialogAgain()
+    {
+        Tap("Panel_Open/m_SkinBtn");
+        Tap("Panel_Skin/Balls/Ball_3");
+        Tap("Panel_ShowItems/m_BuyBtn");
+        Tap("Panel_LookVideo/m_VideoBtn");
+        Wait(0.1f);
+        Tap("Panel_GetItems/m_BackBtn");
+        Tap("Panel_ShowItems/m_BackBtn");
+        Tap("Panel_Skin/m_RingBtn");
+        Tap("Panel_Skin/Rings/Ring_32");
+        Tap("Panel_ShowItems/m_BackBtn");
+        Tap("Panel_Skin/m_CloseBtn");
+        Save.unlockDataManager.CheckUseLifeTimes();
+        Host.Call("UIManager.CheckAchievementFinish", new string[0]);
+        Tap("Panel_GetItems/m_BackBtn");
+        string screen = Screen();
+        Assert.StartsWith("Panel_Open", screen);
+        Assert.DoesNotContain("Panel_ShowItems", screen);
+    }
+
+    [Fact]
     public void Revive_AfterThreeSecondChancesWithoutVideoFailsAtOnce()
     {
         Save.ChangeSecondChance();
@@ -119,7 +155,7 @@ public class RuleTests : GameTest
         MobileManager.VideoReady = false;
         Host.Call("UIManager.ShowRevivePanel", new[] { "2", "9" });
         string screen = Screen();
-        Assert.StartsWith("Panel_Fail", screen);
+        Assert.Contains("Panel_Fail/m_Score: 2", screen);
         Assert.DoesNotContain("Panel_Revive", screen);
     }
 
