@@ -78,10 +78,10 @@ namespace UnityEngine
         {
             foreach (GameObject root in EngineLoop.s_Roots.ToArray())
             {
-                foreach (GameObject go in root.Tree())
+                foreach (GameObject go in root.Tree(true))
                 {
                     Component found = go.GetComponent(type);
-                    if (found != null && go.activeInHierarchy)
+                    if (found != null)
                     {
                         return found;
                     }
@@ -179,14 +179,19 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// This object and all below it, in sibling order.
+        /// This object and all below it, in sibling order; with activeOnly, an inactive object and
+        /// all below it are left out.
         /// </summary>
-        internal IEnumerable<GameObject> Tree()
+        internal IEnumerable<GameObject> Tree(bool activeOnly = false)
         {
+            if (activeOnly && !m_ActiveSelf)
+            {
+                yield break;
+            }
             yield return this;
             foreach (Transform child in transform.m_Children.ToArray())
             {
-                foreach (GameObject go in child.gameObject.Tree())
+                foreach (GameObject go in child.gameObject.Tree(activeOnly))
                 {
                     yield return go;
                 }
@@ -461,7 +466,7 @@ namespace UnityEngine
             List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
             foreach (GameObject root in s_Roots.ToArray())
             {
-                foreach (GameObject go in root.Tree())
+                foreach (GameObject go in root.Tree(true))
                 {
                     behaviours.AddRange(go.GetComponents<MonoBehaviour>());
                 }
