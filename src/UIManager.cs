@@ -1295,10 +1295,12 @@ public class UIManager : MonoBehaviour, IManager
                             if (!_ring.m_IsChecked)
                             {
                                 m_SaveManager.unlockDataManager.CheckUseSkinCount();
+                                m_shopDataManager.SetChecked(_detail.id);
+                                _ring.m_IsChecked = true;
                             }
                             Debug.Log("已经购买，点击装备");
-                            // Tapping the ring already worn does nothing. Its first-seen count
-                            // above still runs before this return.
+                            // Tapping the ring already worn does nothing more. Its first-seen
+                            // count above runs once, as the ring is marked seen there.
                             if (_ring.m_IsWore)
                             {
                                 return;
