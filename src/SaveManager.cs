@@ -497,23 +497,23 @@ public class SaveManager : MonoBehaviour, IManager
             this.m_LoginDays = int.Parse(loginData[1]);
             this.m_UninterruptedLoginDays = int.Parse(loginData[2]);
 
-            // Uses elapsed time, not calendar dates, so a login counts as a new day only 24 full
-            // hours after the stored time, and ts.Days counts whole 24-hour blocks.
-            System.TimeSpan ts = System.DateTime.Now - m_LastLoginTime;
+            // Compares calendar dates, as IsNewDay and CheckDays do, so the first launch on a
+            // later date counts as a new login day however few hours have passed.
+            System.TimeSpan ts = System.DateTime.Now.Date - m_LastLoginTime.Date;
 
             if (ts.Days >= 1)
             {
                 m_LastLoginTime = System.DateTime.Now;
                 m_LoginDays++;
                 m_UninterruptedLoginDays++;
-                // A gap of 48 hours or more breaks the streak: e.g. ts.Days of 2 bumps the streak,
+                // A missed calendar day breaks the streak: e.g. ts.Days of 2 bumps the streak,
                 // then this sets it back to 1, while total login days still rise by one.
                 if (ts.Days > 1)
                 {
                     m_UninterruptedLoginDays = 1;
                 }
-                // Only saved when at least a day has passed, so the stored time stays at the first
-                // login of each 24-hour window.
+                // Only saved when the date has changed, so the stored time stays at the first
+                // login of each calendar day.
                 SaveLoginTime();
             }
 

@@ -33,6 +33,10 @@ public class RuleTests : GameTest
         Assert.Equal(2, Save.unlockDataManager.GetSaveList(UnlockType.uninterrupted_login, 2));
         Relaunch();
         Assert.Equal(3, Save.unlockDataManager.GetSaveList(UnlockType.total_login, 2));
+        UnityEngine.PlayerPrefs.SetString("Save_ID_LastLoginTimes", System.DateTime.Now.Date.AddSeconds(-1) + ",3,2");
+        Relaunch();
+        Assert.Equal(4, Save.unlockDataManager.GetSaveList(UnlockType.total_login, 2));
+        Assert.Equal(3, Save.unlockDataManager.GetSaveList(UnlockType.uninterrupted_login, 2));
     }
 
     [Fact]
