@@ -47,6 +47,9 @@ public class Panel_ShowItems : PanelView
     {
         m_Describe.text = string.Format(LanguageMananger.Get(Describe), Number);
         m_Price.text = Price.ToString();
+        // A finished video only adds to a watch-video unlock, so the video button shows for that
+        // condition alone.
+        m_VideoBtn.gameObject.SetActive(Describe == UnlockType.watch_video.ToString());
         base.OpenPanel();
     }
 

@@ -184,7 +184,9 @@ public class JobTests : GameTest
         Tap("Panel_Skin/m_RingBtn");
         Assert.Contains("Panel_Skin/Rings/Ring_31/m_State: 装备中", Screen());
         Tap("Panel_Skin/Rings/Ring_32");
-        Assert.Contains("Panel_ShowItems/m_Process: 1/2", Screen());
+        string screen = Screen();
+        Assert.Contains("Panel_ShowItems/m_Process: 1/2", screen);
+        Assert.DoesNotContain("Panel_ShowItems/m_VideoBtn", screen);
         Tap("Panel_ShowItems/m_BackBtn");
 
         GameManager.Instance.IsUseAchievement = false;
@@ -197,7 +199,7 @@ public class JobTests : GameTest
         Assert.StartsWith("Panel_LookVideo", Screen());
         Tap("Panel_LookVideo/m_BackBtn");
         Tap("Panel_Skin/Balls/Ball_2");
-        string screen = Screen();
+        screen = Screen();
         Assert.Contains("Panel_Skin/Balls/Ball_2/m_State: 装备中", screen);
         Assert.Contains("Panel_Skin/m_Process: 4/80", screen);
         Tap("Panel_Skin/m_CloseBtn");
