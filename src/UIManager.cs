@@ -634,9 +634,9 @@ public class UIManager : MonoBehaviour, IManager
                 {
                     Panel_Tip.Tip("视频没有准备好");
                     Debug.Log("第二次机会没有视频播放插屏");
-                    MobileManager.InterstitialIsReady((InterReady) =>
+                    MobileManager.InterstitialIsReady((interReady) =>
                     {
-                        if (InterReady)
+                        if (interReady)
                         {
                             MobileManager.ShowInterstitial(m_SaveManager.isNoAds);
                             m_RevivePanel.gameObject.SetActive(false);
@@ -1419,12 +1419,12 @@ public class UIManager : MonoBehaviour, IManager
                     ChangePanel(_panelNum);
                 };
                 // 初始化人物状态
-                var _ridid = GameManager.PlayerManager.player.GetComponent<Rigidbody2D>();
-                _ridid.velocity = Vector3.zero;
-                _ridid.simulated = true;
-                _ridid.gravityScale = 0;
-                _ridid.angularDrag = 200;
-                _ridid.AddForce(Vector2.right * 3, ForceMode2D.Force);
+                var _rigidbody = GameManager.PlayerManager.player.GetComponent<Rigidbody2D>();
+                _rigidbody.velocity = Vector3.zero;
+                _rigidbody.simulated = true;
+                _rigidbody.gravityScale = 0;
+                _rigidbody.angularDrag = 200;
+                _rigidbody.AddForce(Vector2.right * 3, ForceMode2D.Force);
                 GameManager.CameraManager.UpdatePlayerTarget(GameManager.PlayerManager.player);
                 GameManager.PlayerManager.player.localPosition = Vector3.up * 0.3f;
                 // Started by name so that StopCoroutine("AutoJumpPlayer") in the other tabs can
@@ -1435,8 +1435,8 @@ public class UIManager : MonoBehaviour, IManager
                 GameManager.CameraManager.Init();
                 StopCoroutine("AutoJumpPlayer");
                 GameManager.CameraManager.playerCamera.gameObject.SetActive(false);
-                int sellC = m_SkinPanel.sellInfo.Length;
-                for (int i = 0; i < sellC; i++)
+                int sellCount = m_SkinPanel.sellInfo.Length;
+                for (int i = 0; i < sellCount; i++)
                 {
                     SellInfo _sell = m_SkinPanel.sellInfo[i];
                     _sell.Sell_Buy = () =>
@@ -1444,7 +1444,7 @@ public class UIManager : MonoBehaviour, IManager
                         Debug.Log("购买金币");
                         // Coins are granted only from the purchase callback, i.e. after
                         // MobileManager reports the purchase.
-                        MobileManager.UseRMBBuy(_sell.sellDetail.id, (prodect) =>
+                        MobileManager.UseRMBBuy(_sell.sellDetail.id, (product) =>
                         {
                             m_SaveManager.ChangeGold((int)_sell.sellDetail.coin);
                             GameManager.UIManager.GetItemsPanel.ShowItem((int)_sell.sellDetail.coin, false);
@@ -1723,7 +1723,7 @@ public class UIManager : MonoBehaviour, IManager
     public void OnClickNoAds()
     {
         MobileManager.CheckPoint("noads", string.Empty, string.Empty, string.Empty);
-        MobileManager.UseRMBBuy("com.evvotix.flappydunk_noads", (prodect) =>
+        MobileManager.UseRMBBuy("com.evvotix.flappydunk_noads", (product) =>
         {
             Debug.Log("已经购买无广告");
             // The no-ads flag is saved and also applied to the ad layer right away so
