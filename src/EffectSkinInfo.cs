@@ -62,8 +62,8 @@ public class EffectSkinInfo : MonoBehaviour
     public void UpdateShow()
     {
         Effect_ColorBtn button = type[m_Page].ColorBtn;
-        m_BuyBtn.gameObject.SetActive(!button.isBougth);
-        m_EquipBtn.gameObject.SetActive(button.isBougth && !button.isWore);
-        m_State.text = button.isWore ? "装备中" : button.isBougth ? "已拥有" : Price.ToString();
+        m_BuyBtn.gameObject.SetActive(!button.isBought);
+        m_EquipBtn.gameObject.SetActive(button.isBought && !button.isWore);
+        m_State.text = button.isWore ? "装备中" : button.isBought ? "已拥有" : Price.ToString();
     }
 }

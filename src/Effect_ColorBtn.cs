@@ -6,6 +6,6 @@ using UnityEngine.UI;
 public class Effect_ColorBtn : Button
 {
     public int id;
-    public bool isBougth;
+    public bool isBought;
     public bool isWore;
 }

@@ -1519,12 +1519,12 @@ public class UIManager : MonoBehaviour, IManager
     public void UpdateEffectInfo(int index)
     {
         Effect_TypePanel effectType = m_SkinPanel.effectsInfo.type[index];
-        effectType.m_Blue.isBougth = m_shopDataManager.CheckIsBought(effectType.m_Blue.id);
-        effectType.m_Green.isBougth = m_shopDataManager.CheckIsBought(effectType.m_Green.id);
-        effectType.m_Modular.isBougth = m_shopDataManager.CheckIsBought(effectType.m_Modular.id);
-        effectType.m_Purple.isBougth = m_shopDataManager.CheckIsBought(effectType.m_Purple.id);
-        effectType.m_Red.isBougth = m_shopDataManager.CheckIsBought(effectType.m_Red.id);
-        effectType.m_Yellow.isBougth = m_shopDataManager.CheckIsBought(effectType.m_Yellow.id);
+        effectType.m_Blue.isBought = m_shopDataManager.CheckIsBought(effectType.m_Blue.id);
+        effectType.m_Green.isBought = m_shopDataManager.CheckIsBought(effectType.m_Green.id);
+        effectType.m_Modular.isBought = m_shopDataManager.CheckIsBought(effectType.m_Modular.id);
+        effectType.m_Purple.isBought = m_shopDataManager.CheckIsBought(effectType.m_Purple.id);
+        effectType.m_Red.isBought = m_shopDataManager.CheckIsBought(effectType.m_Red.id);
+        effectType.m_Yellow.isBought = m_shopDataManager.CheckIsBought(effectType.m_Yellow.id);
 
         // particle must parse as an integer; a variant counts as worn when its id equals the saved
         // particle id.
