@@ -401,7 +401,7 @@ public class UIManager : MonoBehaviour, IManager
                 };
                 m_ShowItemsPanel.ShowItems_buy = () =>
                 {
-                    BuyItme();
+                    BuyItem();
                 };
                 m_ShowItemsPanel.ShowItems_Video = () =>
                 {
@@ -792,7 +792,7 @@ public class UIManager : MonoBehaviour, IManager
     /// <summary>
     /// 购买
     /// </summary>
-    public void BuyItme()
+    public void BuyItem()
     {
         // Price must be covered by the current gold; an equal amount is enough. Otherwise the
         // coin-for-video dialog is opened.
