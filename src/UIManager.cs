@@ -35,7 +35,7 @@ public class UIManager : MonoBehaviour, IManager
     public int _currentTime;
     public float runTimeNotif;
     private readonly float ShowAdsNotify = 1.0f;
-    private int myId;
+    private int m_UnlockLevel;
 
     public CanvasScaler UI
     {
@@ -414,14 +414,14 @@ public class UIManager : MonoBehaviour, IManager
                             // unlock popup.
                             m_SaveManager.unlockDataManager.CheckLookVideoCount();
                             CheckAchievementFinish();
-                            // Progress reads "watched/needed" for the unlock level stored in myId
-                            // by the last item the player tapped, e.g. "2/5".
-                            m_ShowItemsPanel.Process = m_SaveManager.unlockDataManager.GetSaveList(UnlockType.watch_video, myId) + "/" + m_SaveManager.unlockDataManager.GetDataList(UnlockType.watch_video, myId);
-                            m_ShowItemsPanel.Number = m_SaveManager.unlockDataManager.GetDataList(UnlockType.watch_video, myId).ToString();
+                            // Progress reads "watched/needed" for the unlock level of the last item
+                            // the player tapped, e.g. "2/5".
+                            m_ShowItemsPanel.Process = m_SaveManager.unlockDataManager.GetSaveList(UnlockType.watch_video, m_UnlockLevel) + "/" + m_SaveManager.unlockDataManager.GetDataList(UnlockType.watch_video, m_UnlockLevel);
+                            m_ShowItemsPanel.Number = m_SaveManager.unlockDataManager.GetDataList(UnlockType.watch_video, m_UnlockLevel).ToString();
 
                             // Once the watched count equals the target, the item is unlocked, so
                             // the purchase dialog is hidden without the usual close transition.
-                            if (m_SaveManager.unlockDataManager.GetSaveList(UnlockType.watch_video, myId) == m_SaveManager.unlockDataManager.GetDataList(UnlockType.watch_video, myId))
+                            if (m_SaveManager.unlockDataManager.GetSaveList(UnlockType.watch_video, m_UnlockLevel) == m_SaveManager.unlockDataManager.GetDataList(UnlockType.watch_video, m_UnlockLevel))
                             {
                                 Panel_BG.Hide();
                                 m_ShowItemsPanel.gameObject.SetActive(false);
@@ -1242,9 +1242,8 @@ public class UIManager : MonoBehaviour, IManager
                             m_ShowItemsPanel.Price = _ball.m_Detail.price;
                             m_ShowItemsPanel.itemType = ItemType.Ball;
                             m_ShowItemsPanel.OpenPanel();
-                            // myId keeps the unlock level so ShowItems_Video can update the right
-                            // watch_video progress.
-                            myId = _ball.m_Detail.unlockLevel;
+                            // Kept so ShowItems_Video can update the right watch_video progress.
+                            m_UnlockLevel = _ball.m_Detail.unlockLevel;
                         }
                         else if (_ball.m_Detail.price <= m_SaveManager.gold)
                         {
@@ -1322,7 +1321,7 @@ public class UIManager : MonoBehaviour, IManager
                             m_ShowItemsPanel.Price = _ring.m_Detail.price;
                             m_ShowItemsPanel.itemType = ItemType.Ring;
                             m_ShowItemsPanel.OpenPanel();
-                            myId = _ring.m_Detail.unlockLevel;
+                            m_UnlockLevel = _ring.m_Detail.unlockLevel;
                         }
                         else if (_ring.m_Detail.price <= m_SaveManager.gold)
                         {
