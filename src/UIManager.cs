@@ -1566,7 +1566,7 @@ public class UIManager : MonoBehaviour, IManager
             // once across calls.
             if (!_ring.m_IsBought && !_ring.m_IsUnLocked)
             {
-                if(m_SaveManager.unlockDataManager.isLock(_ring.m_Detail.unlockType, _ring.m_Detail.unlockLevel))
+                if(m_SaveManager.unlockDataManager.isUnlock(_ring.m_Detail.unlockType, _ring.m_Detail.unlockLevel))
                 {
                     m_AchievementListId.Add(_ring.m_Detail.id);
                     string context = string.Format(LanguageMananger.Get(_ring.m_Detail.unlockCondition), m_SaveManager.unlockDataManager.GetDataList(_ring.m_Detail.unlockType, _ring.m_Detail.unlockLevel));
@@ -1585,7 +1585,7 @@ public class UIManager : MonoBehaviour, IManager
             _ball.m_IsUnLocked = m_shopDataManager.CheckIsUnlock(_ball.m_Detail.id);
             if (!_ball.m_IsBought && !_ball.m_IsUnLocked)
             {
-                if (m_SaveManager.unlockDataManager.isLock(_ball.m_Detail.unlockType, _ball.m_Detail.unlockLevel))
+                if (m_SaveManager.unlockDataManager.isUnlock(_ball.m_Detail.unlockType, _ball.m_Detail.unlockLevel))
                 {
                     m_AchievementListId.Add(_ball.m_Detail.id);
                     string context = string.Format(LanguageMananger.Get(_ball.m_Detail.unlockCondition), m_SaveManager.unlockDataManager.GetDataList(_ball.m_Detail.unlockType, _ball.m_Detail.unlockLevel));

@@ -107,7 +107,7 @@ public class UnlockDataManager
     /// <summary>
     /// 进度达到目标时为 true，皮肤可以解锁
     /// </summary>
-    public bool isLock(UnlockType type, int level)
+    public bool isUnlock(UnlockType type, int level)
     {
         return m_Save[(int)type] >= GetDataList(type, level);
     }

@@ -11,15 +11,15 @@ public class RuleTests : GameTest
     {
         UnlockDataManager unlock = Save.unlockDataManager;
         unlock.CheckUseSkinCount();
-        Assert.False(unlock.isLock(UnlockType.use_skin, 0));
+        Assert.False(unlock.isUnlock(UnlockType.use_skin, 0));
         Assert.Equal(50, unlock.AchievementPercent(UnlockType.use_skin, 0));
         unlock.CheckUseSkinCount();
         unlock.CheckUseSkinCount();
-        Assert.True(unlock.isLock(UnlockType.use_skin, 0));
+        Assert.True(unlock.isUnlock(UnlockType.use_skin, 0));
         Assert.Equal("2/2", unlock.GetSaveList(UnlockType.use_skin, 0) + "/" + unlock.GetDataList(UnlockType.use_skin, 0));
         Assert.Equal(100, unlock.AchievementPercent(UnlockType.use_skin, 0));
         Assert.Equal(3, unlock.GetSaveList(UnlockType.use_skin, 1));
-        Assert.False(unlock.isLock(UnlockType.use_skin, 1));
+        Assert.False(unlock.isUnlock(UnlockType.use_skin, 1));
     }
 
     [Fact]
