@@ -203,7 +203,7 @@ public class SaveManager : MonoBehaviour, IManager
     private bool m_IsShake;
 	
     private int days;
-    private string firstTime;
+    private string today;
 
     // ================== //
     //    公有的属性和方法   //
@@ -732,13 +732,13 @@ public class SaveManager : MonoBehaviour, IManager
     /// </summary>
     private void CheckDays()
     {
-        firstTime = System.DateTime.Now.ToShortDateString();
+        today = System.DateTime.Now.ToShortDateString();
         days = PlayerPrefs.GetInt("day");
         // On the first run "date" is set to today, so the check below finds no whole day passed
         // and nothing is reset on that launch.
         if (PlayerPrefs.GetInt("one") == 0)
         {
-            PlayerPrefs.SetString("date", firstTime);
+            PlayerPrefs.SetString("date", today);
             PlayerPrefs.SetInt("one", 1);
         }    
         // Calendar-day comparison: the first launch on any later date resets the daily play count
@@ -746,7 +746,7 @@ public class SaveManager : MonoBehaviour, IManager
         if ((System.DateTime.Now.Date - System.Convert.ToDateTime(PlayerPrefs.GetString("date"))).Days >= 1)
         {
             days++;
-            PlayerPrefs.SetString("date", firstTime);
+            PlayerPrefs.SetString("date", today);
             PlayerPrefs.SetInt("day", days);
             // days was incremented just above from a stored value of at least 0, so this branch is
             // always taken.
