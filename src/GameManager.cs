@@ -35,7 +35,7 @@ public class GameManager : MonoBehaviour
         SaveManager.OnAwake();
         foreach (IManager manager in managers)
         {
-            if (manager != (IManager)SaveManager)
+            if (manager != SaveManager)
             {
                 manager.OnAwake();
             }

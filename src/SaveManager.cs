@@ -718,7 +718,7 @@ public class SaveManager : MonoBehaviour, IManager
     /// </summary>
     public void ChangeNoAds(bool isNoAds)
     {
-        if ((bool)m_NoAds == isNoAds)
+        if (m_NoAds == isNoAds)
             return;
 
         m_NoAds = isNoAds;

@@ -176,9 +176,7 @@ public class UIManager : MonoBehaviour, IManager
     /// <param name="time"></param>
     public void ChangeTime(int time)
     {
-        string str = string.Empty;
-        str += Utils.ChangeIntToTime(time);
-        m_OpenPanel.m_Time.text = str;
+        m_OpenPanel.m_Time.text = Utils.ChangeIntToTime(time);
     }
     /// <summary>
     /// One tick of the gift countdown, run every second through InvokeRepeating.
@@ -958,7 +956,7 @@ public class UIManager : MonoBehaviour, IManager
     public void ShowChallengePanel()
     {
         GameManager.gameState = GameState.Challenge;
-        // hidden Esay panel
+        // hide the Open panel
         m_OpenPanel.Hide();
         OpenChallengePanel();
         GameManager.soundManager.PlayClickSound();
@@ -967,14 +965,14 @@ public class UIManager : MonoBehaviour, IManager
     {
         GameManager.gameState = GameState.Shop;
         MobileManager.CheckPoint("shop_click", string.Empty, string.Empty, string.Empty);
-        // hidden Esay panel
+        // hide the Open panel
         m_OpenPanel.Hide();
         OpenSkinPanel();
         GameManager.soundManager.PlayClickSound();
     }
     public void StartGame()
     {
-        // hidden Esay panel
+        // hide the Open panel
         m_OpenPanel.Hide();
         OpenInGamePanel();
         m_InGamePanel.IsUnlimit(true);
