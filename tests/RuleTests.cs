@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// The rules that the jobs rest on: save data, unlock progress, daily counters and the branches of
+/// The rules that play rests on: save data, unlock progress, daily counters and the branches of
 /// the run's screens.
 /// </summary>
 public class RuleTests : GameTest

@@ -2,9 +2,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job, played from the start by taps, waits and the stage's calls.
+/// One test for each thing the game does, played from the start by taps, waits and the stage's
+/// calls.
 /// </summary>
-public class JobTests : GameTest
+public class PlayTests : GameTest
 {
     [Fact]
     public void Launch_GrantsStarterSkinsShowsMainScreenAndKeepsData()
